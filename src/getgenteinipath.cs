@@ -79,7 +79,7 @@ namespace GeneXus.Programs {
 			// not "::1". Otherwise the shared gente.ini path is returned.
 			if ( context.FileExists( "tellavio.ini") == 1 )
 			{
-				if ( StringUtil.StrCmp(AV11websession.Get("RemoteAddr"), "::1") == 0 )
+				if ( StringUtil.StrCmp(AV11websession.Get("RemoteAddr"), "::1") != 0 )
 				{
 					GXt_char1 = AV8path;
 					new GeneXus.Programs.getpathapplication(context ).execute( out  GXt_char1) ;
