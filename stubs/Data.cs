@@ -15,7 +15,7 @@ using Microsoft.Data.Sqlite;
 
 namespace GeneXus.Data
 {
-	public enum GXType { Int16, Int32, Int64, Decimal, Char, NChar, VarChar, NVarChar, Date, DateTime, Boolean }
+	public enum GXType { Int16, Int32, Decimal, NChar, NVarChar, Date }
 
 	[Flags]
 	public enum GxErrorMask { GX_NOMASK = 0, GX_MASKLOOPLOCK = 1 }
