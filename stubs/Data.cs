@@ -254,8 +254,7 @@ namespace GeneXus.Data.NTier
 					value = ((DateTime)value).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 				else if (value is decimal number)
 					value = (double)number;
-				if (!command.Parameters.Contains(parm.Name))
-					command.Parameters.AddWithValue(parm.Name, value ?? DBNull.Value);
+				command.Parameters.AddWithValue(parm.Name, value ?? DBNull.Value);
 			}
 			return command;
 		}
