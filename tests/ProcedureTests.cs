@@ -321,8 +321,11 @@ public class ProcedureTests
 	{
 		using App app = new App("INSERT INTO Bancos VALUES (2,'Banco Dos');" +
 			"INSERT INTO HisLiqBa (HLCorLiq, HLBanId, HLBanIdCor, HLBanDesc, HLFecTra) VALUES (12,3,1,'Banco Tres',NULL);");
+		Banco(app, 11, 1, 1, 0, 0);
 		Banco(app, 11, 2, 1, 1, 1);
-		Assert.Equal(new[] { $"2|1|Banco Dos|{Today}" }, app.Rows("SELECT HLBanId, HLBanIdCor, HLBanDesc, HLFecTra FROM HisLiqBa WHERE HLCorLiq = 11"));
+		app.Exec("UPDATE HisLiqBa SET HLFecTra = '2000-01-01' WHERE HLCorLiq = 11");
+		Banco(app, 11, 2, 1, 1, 1);
+		Assert.Equal(new[] { "1|1|BROU propio banco|2000-01-01", $"2|1|Banco Dos|{Today}" }, app.Rows("SELECT HLBanId, HLBanIdCor, HLBanDesc, HLFecTra FROM HisLiqBa WHERE HLCorLiq = 11 ORDER BY HLBanId"));
 		Assert.Equal("Ya se realizó una transferencia bancaria de esta liquidación para Banco Dos. ¿Desea continuar?", Banco(app, 11, 1, 2, 0, 0));
 		Assert.Equal("como estaba", Banco(app, 12, 1, 2, 0, 0, "como estaba"));
 	}
