@@ -13,7 +13,7 @@ public class beforeconnect : GXProcedure
 {
    public beforeconnect( )
    {
-      context = (IGxContext)new GxContext( );
+      context = new GxContext( );
       GeneXus.Data.NTier.DataStoreUtil.LoadDataStores(context);
       IsMain = true;
       context.SetDefaultTheme("Gente");
@@ -95,7 +95,7 @@ public class beforeconnect : GXProcedure
       // Two-part connection text, e.g. base "master" and server "db1" give
       // "Database=master;Server=db1;"; any other data in the string is replaced.
       AV11DBConnection.Connection.Data = "Database=" + AV9base + ";Server=" + AV19servidor + ";";
-      AV11DBConnection.Connection.ShowPrompt = (short)(2);
+      AV11DBConnection.Connection.ShowPrompt = 2;
       // The blank-base check runs after the connection is already set, so the empty Database value
       // is still assigned; this only queues a message and does not stop the connect.
       if ( String.IsNullOrEmpty(StringUtil.RTrim( AV9base)) )

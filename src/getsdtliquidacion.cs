@@ -12,7 +12,7 @@ public class getsdtliquidacion : GXProcedure
 {
    public getsdtliquidacion( )
    {
-      context = (IGxContext)new GxContext( );
+      context = new GxContext( );
       GeneXus.Data.NTier.DataStoreUtil.LoadDataStores(context);
       IsMain = true;
       context.SetDefaultTheme("Gente");

@@ -76,7 +76,7 @@ namespace GeneXus.Programs {
 						AV17contraseniaEnc = AV13linea;
 					}
 				}
-				AV16GXV1 = (int)(AV16GXV1+1);
+				AV16GXV1 = AV16GXV1+1;
 			}
 			new pdecryp64(context).execute( AV17contraseniaEnc, out  AV10contraseniaBD) ;
 			AV11retN = 0 ;

@@ -9,7 +9,7 @@ public class pencryp64 : GeneXus.Procedure.GXProcedure
 {
    public pencryp64( )
    {
-      context = (GeneXus.Application.IGxContext)new GeneXus.Application.GxContext( );
+      context = new GeneXus.Application.GxContext( );
       GeneXus.Data.NTier.DataStoreUtil.LoadDataStores(context);
       IsMain = true;
       context.SetDefaultTheme("Gente");

@@ -116,7 +116,7 @@ namespace GeneXus.Programs {
 					AV12nohay = "N" ;
 					if (true) break;
 				}
-				AV19GXV1 = (int)(AV19GXV1+1);
+				AV19GXV1 = AV19GXV1+1;
 			}
 			if ( StringUtil.StrCmp(AV12nohay, "N") == 0 )
 			{
@@ -125,7 +125,7 @@ namespace GeneXus.Programs {
 				// to work with.
 				if ( string.IsNullOrEmpty(StringUtil.RTrim( context.GetCookie( "GX_SESSION_ID"))) )
 				{
-					gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( GeneXus.Encryption.Crypto.GetEncryptionKey( ), GeneXus.Encryption.Crypto.GetServerKey( )), "", DateTime.MinValue, "", (int)(context.GetHttpSecure( )));
+					gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( GeneXus.Encryption.Crypto.GetEncryptionKey( ), GeneXus.Encryption.Crypto.GetServerKey( )), "", DateTime.MinValue, "", context.GetHttpSecure( ));
 				}
 				GXKey = Decrypt64( context.GetCookie( "GX_SESSION_ID"), GeneXus.Encryption.Crypto.GetServerKey( ));
 				// The plain query is the page name followed by the URL-encoded, right-trimmed file

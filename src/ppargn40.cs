@@ -146,7 +146,7 @@ namespace GeneXus.Programs {
 			if ( AV11GXLvl3 == 0 )
 			{
 				// The insert uses the same key as the update and the same widened value.
-				A452ParValorNu = (decimal)(AV8ParValNum);
+				A452ParValorNu = AV8ParValNum;
 				/* Using cursor P000G3 */
 				pr_default.execute(1, new Object[] {A202ParTabla, A203ParParamet, A204ParIndice, A452ParValorNu});
 				pr_default.close(1);
@@ -156,7 +156,7 @@ namespace GeneXus.Programs {
 				if ( (pr_default.getStatus(1) == 1) )
 				{
 					context.Gx_err = 1 ;
-					Gx_emsg = (string)(context.GetMessage( "GXM_noupdate", ""));
+					Gx_emsg = context.GetMessage( "GXM_noupdate", "");
 				}
 				else
 				{

@@ -12,7 +12,7 @@ public class setglobal : GXProcedure
 {
    public setglobal( )
    {
-      context = (IGxContext)new GxContext( );
+      context = new GxContext( );
       GeneXus.Data.NTier.DataStoreUtil.LoadDataStores(context);
       IsMain = true;
       context.SetDefaultTheme("Gente");

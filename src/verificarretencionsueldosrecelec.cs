@@ -126,7 +126,7 @@ namespace GeneXus.Programs {
             AV32GXV1 = 1;
             while ( AV32GXV1 <= AV24SDTLiquidaciones.Count )
             {
-               AV23SDTLiquidacion = ((SdtSDTLiquidaciones_SDTLiquidacion)AV24SDTLiquidaciones.Item(AV32GXV1));
+               AV23SDTLiquidacion = AV24SDTLiquidaciones.Item(AV32GXV1);
                // The parameter list decides which optional filters the dynamic cursor includes for
                // the range bounds and the settlement correlative. It is set up again for each
                // settlement because the correlative changes.
@@ -240,7 +240,7 @@ namespace GeneXus.Programs {
                               AV14EstaFunIdRet = true ;
                               if (true) break;
                            }
-                           AV34GXV2 = (int)(AV34GXV2+1);
+                           AV34GXV2 = AV34GXV2+1;
                         }
                         if ( ! AV14EstaFunIdRet )
                         {
@@ -253,7 +253,7 @@ namespace GeneXus.Programs {
                // The cursor is closed before moving to the next settlement so that execute(0, ...)
                // can reopen it with new parameters.
                pr_default.close(0);
-               AV32GXV1 = (int)(AV32GXV1+1);
+               AV32GXV1 = AV32GXV1+1;
             }
          }
          // Any listed employee turns the result into failure and builds the message. With an empty
@@ -274,13 +274,13 @@ namespace GeneXus.Programs {
                {
                   // Str with width 9 and 0 decimals gives a right-aligned, space-padded number,
                   // and Trim strips the padding. For example, 42 becomes "42".
-                  AV25strFunIdRet = StringUtil.Trim( StringUtil.Str( (decimal)(AV18FunIdRet), 9, 0));
+                  AV25strFunIdRet = StringUtil.Trim( StringUtil.Str( AV18FunIdRet, 9, 0));
                }
                else
                {
-                  AV25strFunIdRet = AV25strFunIdRet + "," + StringUtil.Trim( StringUtil.Str( (decimal)(AV18FunIdRet), 9, 0));
+                  AV25strFunIdRet = AV25strFunIdRet + "," + StringUtil.Trim( StringUtil.Str( AV18FunIdRet, 9, 0));
                }
-               AV35GXV3 = (int)(AV35GXV3+1);
+               AV35GXV3 = AV35GXV3+1;
             }
             // The message tells the user to record the missing entries under the
             // retained-settlement type AV29TlIdRet, with "Liq. NN" in the detail. That is the same
@@ -302,7 +302,7 @@ namespace GeneXus.Programs {
          // Builds the detail text that links a withholding entry to the settlement being checked.
          // For example, correlative 11 gives "Liq. 11". Str width 6 allows up to six digits before
          // truncation.
-         AV26StrMovLiq = "Liq. " + StringUtil.Trim( StringUtil.Str( (decimal)(AV23SDTLiquidacion.gxTpr_Correlativoliquidacion), 6, 0));
+         AV26StrMovLiq = "Liq. " + StringUtil.Trim( StringUtil.Str( AV23SDTLiquidacion.gxTpr_Correlativoliquidacion, 6, 0));
          AV27TieneSueldoRet = false ;
          /* Using cursor P01583 */
          pr_default.execute(1, new Object[] {AV15FunId, AV29TlIdRet, AV26StrMovLiq, AV11ConId});
@@ -386,7 +386,7 @@ namespace GeneXus.Programs {
          A2218FunRetSue = "";
          A933HConPlanRe = "";
          A1378HClas = "";
-         A163HPLFch = (DateTime)(DateTime.MinValue);
+         A163HPLFch = DateTime.MinValue;
          AV25strFunIdRet = "";
          AV26StrMovLiq = "";
          P01583_A1147MovDetalle = new string[] {""} ;
