@@ -72,7 +72,6 @@ namespace GeneXus.Programs {
 
 		private void executePrivate( )
 		{
-			GXt_char1 = AV8path;
 			new GeneXus.Programs.getpathapplication(context ).execute( out  GXt_char1) ;
 			AV8path = GXt_char1 + "gente.ini";
 			// Per-client files are used only when tellavio.ini exists and the remote address is
@@ -81,7 +80,6 @@ namespace GeneXus.Programs {
 			{
 				if ( StringUtil.StrCmp(AV11websession.Get("RemoteAddr"), "::1") != 0 )
 				{
-					GXt_char1 = AV8path;
 					new GeneXus.Programs.getpathapplication(context ).execute( out  GXt_char1) ;
 					AV8path = GXt_char1 + "gente" + AV11websession.Get("RemoteAddr") + ".ini";
 					// A client without its own file gets a copy of gente.ini when that file
@@ -89,7 +87,6 @@ namespace GeneXus.Programs {
 					// though no file exists there.
 					if ( context.FileExists( AV8path) == 0 )
 					{
-						GXt_char1 = "";
 						new GeneXus.Programs.getpathapplication(context ).execute( out  GXt_char1) ;
 						AV10file.Source = GXt_char1 + "gente.ini";
 						if ( AV10file.Exists() )

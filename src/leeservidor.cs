@@ -18,7 +18,6 @@ namespace GeneXus.Programs {
 		private string AV12path ;
 		private string AV13linea ;
 		private string AV18clave ;
-		private string GXt_char1 ;
 		private GxSimpleCollection<string> AV14lineas ;
 		private GxFile AV19file ;
 
@@ -43,8 +42,7 @@ namespace GeneXus.Programs {
 
 		private void executePrivate( )
 		{
-			new GeneXus.Programs.getgenteinipath(context ).execute( out  GXt_char1) ;
-			AV12path = GXt_char1;
+			new GeneXus.Programs.getgenteinipath(context ).execute( out  AV12path) ;
 			AV19file.Source = AV12path;
 			if ( ! AV19file.Exists() )
 			{
@@ -106,7 +104,6 @@ namespace GeneXus.Programs {
 			AV12path = "";
 			AV13linea = "";
 			AV18clave = "";
-			GXt_char1 = "";
 			AV14lineas = new GxSimpleCollection<string>();
 			AV19file = new GxFile( context.GetPhysicalPath( ));
 			context.Gx_err = 0 ;

@@ -127,12 +127,10 @@ namespace GeneXus.Programs {
 		{
 			// The flag reset to 0 means no row updated yet. It decides whether the insert runs.
 			AV11GXLvl3 = 0 ;
-			decimal GXt_decimal1 ;
 			// The short value is widened to decimal to match the Decimal(18,5) parameter. For
 			// example, 42 is stored as 42.00000.
-			GXt_decimal1 = (decimal)(AV8ParValNum);
 			/* Using cursor P000G2 */
-			pr_default.execute(0, new Object[] {GXt_decimal1, A202ParTabla, A203ParParamet, A204ParIndice});
+			pr_default.execute(0, new Object[] {(decimal)AV8ParValNum, A202ParTabla, A203ParParamet, A204ParIndice});
 			// Status 101 means no row matched the key. Any other status means the existing row was
 			// updated.
 			if ( (pr_default.getStatus(0) != 101) )

@@ -165,10 +165,6 @@ namespace GeneXus.Programs {
                   A1378HClas = P01582_A1378HClas[0];
                   A163HPLFch = P01582_A163HPLFch[0];
                   A165HCorLin = P01582_A165HCorLin[0];
-                  A933HConPlanRe = P01582_A933HConPlanRe[0];
-                  n933HConPlanRe = P01582_n933HConPlanRe[0];
-                  A2218FunRetSue = P01582_A2218FunRetSue[0];
-                  n2218FunRetSue = P01582_n2218FunRetSue[0];
                   AV15FunId = A36FunId;
                   // Only employees whose withholding flag is exactly "S" are checked. Any other
                   // value, including empty or null (n2218FunRetSue set), skips the row, so nothing
