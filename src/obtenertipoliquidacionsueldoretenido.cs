@@ -87,7 +87,7 @@ namespace GeneXus.Programs {
 					AV15TLDescRet = A169TLDesc;
 					AV18RetTL = true ;
 					/* Exiting from a For First loop. */
-					if (true) break;
+					break;
 				}
 				pr_default.close(0);
 				if ( ! AV18RetTL )

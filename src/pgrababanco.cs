@@ -169,7 +169,7 @@ namespace GeneXus.Programs {
 							dsDefault.SmartCacheProvider.SetUpdated("HisLiqBa") ;
 							// Each lookup works on at most one row per settlement, bank and kind,
 							// so the loop stops after the first.
-							if (true) break;
+							break;
 						}
 						pr_default.close(0);
 						// No kind-2 row exists yet for this bank and settlement, so one is created
@@ -217,7 +217,7 @@ namespace GeneXus.Programs {
 								pr_default.execute(4, new Object[] {A898HLFecTra, A158HLCorLiq, A160HLBanId, A1399HLBanIdCor});
 								pr_default.close(4);
 								dsDefault.SmartCacheProvider.SetUpdated("HisLiqBa") ;
-								if (true) break;
+								break;
 							}
 							pr_default.close(3);
 							if ( AV18GXLvl42 == 0 )
@@ -260,7 +260,7 @@ namespace GeneXus.Programs {
 						pr_default.execute(7, new Object[] {A898HLFecTra, A158HLCorLiq, A160HLBanId, A1399HLBanIdCor});
 						pr_default.close(7);
 						dsDefault.SmartCacheProvider.SetUpdated("HisLiqBa") ;
-						if (true) break;
+						break;
 					}
 					pr_default.close(6);
 					if ( AV19GXLvl59 == 0 )
@@ -303,7 +303,7 @@ namespace GeneXus.Programs {
 							pr_default.execute(10, new Object[] {A898HLFecTra, A158HLCorLiq, A160HLBanId, A1399HLBanIdCor});
 							pr_default.close(10);
 							dsDefault.SmartCacheProvider.SetUpdated("HisLiqBa") ;
-							if (true) break;
+							break;
 						}
 						pr_default.close(9);
 						if ( AV20GXLvl77 == 0 )
@@ -348,7 +348,7 @@ namespace GeneXus.Programs {
 						pr_default.execute(13, new Object[] {A898HLFecTra, A158HLCorLiq, A160HLBanId, A1399HLBanIdCor});
 						pr_default.close(13);
 						dsDefault.SmartCacheProvider.SetUpdated("HisLiqBa") ;
-						if (true) break;
+						break;
 					}
 					pr_default.close(12);
 					if ( AV21GXLvl96 == 0 )
@@ -416,7 +416,7 @@ namespace GeneXus.Programs {
 				A515BanDesc = P00AA18_A515BanDesc[0];
 				AV11HlBanDesc = A515BanDesc;
 				/* Exiting from a For First loop. */
-				if (true) break;
+				break;
 			}
 			pr_default.close(16);
 		}

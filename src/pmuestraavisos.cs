@@ -114,7 +114,7 @@ namespace GeneXus.Programs {
 				if ( StringUtil.StrCmp(AV11linea, "") != 0 )
 				{
 					AV12nohay = "N" ;
-					if (true) break;
+					break;
 				}
 				AV19GXV1 = AV19GXV1+1;
 			}

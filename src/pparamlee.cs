@@ -140,7 +140,7 @@ namespace GeneXus.Programs {
 				AV9ValorNum = A452ParValorNu;
 				AV10ValorFec = A451ParValorFe;
 				/* Exiting from a For First loop. */
-				if (true) break;
+				break;
 			}
 			pr_default.close(0);
 			// Cleanup runs here and not in execute, so every entry path releases cursors and

@@ -189,7 +189,7 @@ namespace GeneXus.Programs {
                         {
                            pr_default.close(0);
                            cleanup();
-                           if (true) return;
+                           return;
                         }
                         if ( ! AV27TieneSueldoRet )
                         {
@@ -212,7 +212,7 @@ namespace GeneXus.Programs {
                            {
                               pr_default.close(0);
                               cleanup();
-                              if (true) return;
+                              return;
                            }
                            if ( ! AV27TieneSueldoRet )
                            {
@@ -234,7 +234,7 @@ namespace GeneXus.Programs {
                            if ( AV18FunIdRet == AV15FunId )
                            {
                               AV14EstaFunIdRet = true ;
-                              if (true) break;
+                              break;
                            }
                            AV34GXV2 = AV34GXV2+1;
                         }
@@ -314,7 +314,7 @@ namespace GeneXus.Programs {
             A190MovId = P01583_A190MovId[0];
             AV27TieneSueldoRet = true ;
             /* Exit For each command. Update data (if necessary), close cursors & exit. */
-            if (true) break;
+            break;
          }
          pr_default.close(1);
          // The second lookup runs only when the first found nothing. Either source of a matching
@@ -335,7 +335,7 @@ namespace GeneXus.Programs {
                A165HCorLin = P01584_A165HCorLin[0];
                AV27TieneSueldoRet = true ;
                /* Exit For each command. Update data (if necessary), close cursors & exit. */
-               if (true) break;
+               break;
             }
             pr_default.close(2);
          }
